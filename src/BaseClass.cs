@@ -63,12 +63,12 @@ namespace BreakMyBricks
 
         }
         /// <summary>
-        /// This is the folder of the executing assembly's CodeBase. The settings file is read from
-        /// and saved to this folder.
+        /// This is the folder of the executing assembly's CodeBase, turned from a file: URI into a
+        /// plain path. The settings file is read from and saved to this folder.
         /// </summary>
         public string CurrentApplicationPath
         {
-            get { return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase); }
+            get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
         }
         public static Configuration MyConfig
         {
@@ -148,7 +148,7 @@ namespace BreakMyBricks
             // No external resources are resolved while the file loads.
             xDoc.XmlResolver = null;
             //load xml file from the application folder
-            xDoc.Load(this.CurrentApplicationPath  + "\\" + configFile);
+            xDoc.Load(Path.Combine(this.CurrentApplicationPath, configFile));
             //Select the Vibrate node
             XmlNode dbvibrate = xDoc.SelectSingleNode("Configuration/Vibrate");
 
@@ -310,7 +310,7 @@ namespace BreakMyBricks
 
 
             //saving the document here
-            xDoc.Save(CurrentApplicationPath + "\\" + configFile);
+            xDoc.Save(Path.Combine(CurrentApplicationPath, configFile));
             }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace BreakMyBricks
         }
         public string CurrentApplicationPath
         {
-            get { return Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase); }
+            get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath); }
         }
         List<Scores> myScoreList = new List<Scores>();
         List<Scores> SavedScoreList = new List<Scores>();
@@ -186,7 +186,7 @@ namespace BreakMyBricks
 
             //AppendChild to add node to document
             xDoc.DocumentElement.AppendChild(xElement);
-            xDoc.Save(CurrentApplicationPath + "\\HighScores.xml");
+            xDoc.Save(Path.Combine(CurrentApplicationPath, "HighScores.xml"));
 
         }
         /// <summary>
@@ -199,7 +199,7 @@ namespace BreakMyBricks
             XmlDocument xDoc = new XmlDocument();
             // No external resources are resolved while the file loads.
             xDoc.XmlResolver = null;
-            xDoc.Load(CurrentApplicationPath + "\\HighScores.xml");
+            xDoc.Load(Path.Combine(CurrentApplicationPath, "HighScores.xml"));
 
             XmlNode dbOptions = xDoc.SelectSingleNode("HighScores/Player1Score");
             wins.P1Score = int.Parse(dbOptions.InnerText);
@@ -372,7 +372,7 @@ namespace BreakMyBricks
 
             //AppendChild to add node to document
             xDoc.DocumentElement.AppendChild(xElement);
-            xDoc.Save(CurrentApplicationPath + "\\HighScores.xml");
+            xDoc.Save(Path.Combine(CurrentApplicationPath, "HighScores.xml"));
         }
 
         #region Windows Forms Designer generated code

@@ -182,9 +182,9 @@ namespace BreakMyBricks
         private void PrepareBackBuffer()
         {
             DisposeBackBuffer();
-            // 16-bit RGB565 matches the usual display depth of these devices. Each frame allocates
+            // 32-bit RGB, a format that GDI+ can draw on everywhere. Each frame allocates
             // a new buffer, and DisposeBackBuffer frees the previous one.
-            myBackBuffer = new Bitmap(ClientSize.Width, ClientSize.Height, PixelFormat.Format16bppRgb565);
+            myBackBuffer = new Bitmap(ClientSize.Width, ClientSize.Height, PixelFormat.Format32bppRgb);
             myBackBufferGraphics = Graphics.FromImage(myBackBuffer);
         }
 
