@@ -60,6 +60,7 @@ namespace BreakMyBricks
         Bitmap myBackBuffer = null;
         Graphics myBackBufferGraphics = null;
         int myLastPaint = Environment.TickCount;
+        bool myInGameTic = false;
         private int _balls = MAX_BALLS;
         private int _level = 1;
         private int _Score = 0;
@@ -232,9 +233,13 @@ namespace BreakMyBricks
             GradientFill.Fill(g, ClientRectangle, TopColor, BottomColor, GradientFill.FillDirection.TopToBottom);
             myBackBufferGraphics.DrawImage(bitmap, 0, 0);
 
-            if (!GameOver)
+            // A dialog opened during a game step can repaint the form before the step is done (Mono
+            // repaints a form when a dialog disables it); that paint draws but takes no step.
+            if (!GameOver && !myInGameTic)
             {
+                myInGameTic = true;
                 GameTic();
+                myInGameTic = false;
             }
             // The ball is moved inside PaintTheBall, after GameTic has tested collisions. Each
             // tick's collisions therefore use the position drawn on the previous frame.
@@ -337,9 +342,9 @@ namespace BreakMyBricks
         private void DidBallHitPaddle()
         {
             // This must match the rectangle in PaintThePaddle so that hits agree with what is
-            // drawn. The paddle sits at the bottom of the form's Height, not of ClientSize.
+            // drawn. The paddle sits at the bottom of the client area.
             Rectangle rp = new Rectangle((int)PaddlePosition,
-                  Height - PaddlePicture.Height,
+                  ClientSize.Height - PaddlePicture.Height,
                   PaddleWidth,
                   PaddlePicture.Height);
 
@@ -512,7 +517,7 @@ namespace BreakMyBricks
             // are the same, so only that one colour is keyed out.
             attribs.SetColorKey(Utilities.GetDoNotDrawColor(PaddlePicture), Utilities.GetDoNotDrawColor(PaddlePicture));
             myBackBufferGraphics.DrawImage(PaddlePicture, new Rectangle((int)PaddlePosition,
-                Height - PaddlePicture.Height,
+                ClientSize.Height - PaddlePicture.Height,
                 PaddleWidth,
                 PaddlePicture.Height),
                 0, 0, PaddleWidth, PaddlePicture.Height, GraphicsUnit.Pixel, attribs);
