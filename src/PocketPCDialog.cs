@@ -23,6 +23,7 @@ namespace BreakMyBricks
 
         public static void Activate(Form form)
         {
+            form.Activate();
         }
 
         /// <summary>

@@ -1,4 +1,8 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BreakMyBricks.Classes;
@@ -23,7 +27,7 @@ namespace BreakMyBricks.Tests
         /// </summary>
         public static void NewGame(frmMain form)
         {
-            form.Menu.MenuItems[0].MenuItems[0].PerformClick();
+            ClickMenu(form, "New Game");
             form.GamePaused.Enabled = false;
         }
 
@@ -48,25 +52,29 @@ namespace BreakMyBricks.Tests
         }
 
         /// <summary>
-        /// Runs the action while a timer answers OK to every modal dialog that opens over the main
-        /// form, and returns the titles of those dialogs.
+        /// Runs the action while a timer answers each modal dialog that opens over the main form,
+        /// once: with the given answer, which must close it, or else with OK. Returns the titles of
+        /// those dialogs.
         /// </summary>
-        public static string[] AnsweringDialogs(Action action)
+        public static string[] AnsweringDialogs(Action action, Action<Form> answer = null)
         {
-            var titles = new System.Collections.Generic.List<string>();
+            List<Form> seen = new List<Form>();
+            List<string> titles = new List<string>();
             using (Timer closer = new Timer())
             {
                 closer.Interval = 100;
                 closer.Tick += delegate
                 {
                     Form[] open = new Form[Application.OpenForms.Count];
-                    ((System.Collections.ICollection)Application.OpenForms).CopyTo(open, 0);
+                    ((ICollection)Application.OpenForms).CopyTo(open, 0);
                     foreach (Form f in open)
                     {
-                        if (f.Modal)
+                        if (f.Modal && !seen.Contains(f))
                         {
+                            seen.Add(f);
                             titles.Add(f.Text);
-                            f.DialogResult = DialogResult.OK;
+                            if (answer != null) answer(f);
+                            else f.DialogResult = DialogResult.OK;
                         }
                     }
                 };
@@ -74,6 +82,45 @@ namespace BreakMyBricks.Tests
                 action();
             }
             return titles.ToArray();
+        }
+
+        public static void ClickMenu(frmMain form, string text)
+        {
+            foreach (MenuItem item in form.Menu.MenuItems[0].MenuItems.Cast<MenuItem>().Concat(form.Menu.MenuItems.Cast<MenuItem>()))
+                if (item.Text == text) item.PerformClick();
+        }
+
+        /// <summary>
+        /// Runs the action with the data file beside the program holding the given text (or as it
+        /// is, for null), then puts the file back as it was.
+        /// </summary>
+        public static void WithDataFile(string name, string text, Action action)
+        {
+            string path = DataFile(name);
+            string kept = File.ReadAllText(path);
+            try
+            {
+                if (text != null) File.WriteAllText(path, text);
+                action();
+            }
+            finally
+            {
+                File.WriteAllText(path, kept);
+            }
+        }
+
+        public static string DataFile(string name)
+        {
+            return Path.Combine(Path.GetDirectoryName(new Uri(typeof(frmMain).Assembly.CodeBase).LocalPath), name);
+        }
+
+        public static string Config(string vibrate, string vibrateTime, string sound, string topColor)
+        {
+            return "<Configuration><Vibrate>" + vibrate + "</Vibrate><VibrateTime>" + vibrateTime +
+                "</VibrateTime><Sound>" + sound + "</Sound><TopColor>" + topColor +
+                "</TopColor><TopColorR>0</TopColorR><TopColorG>0</TopColorG><TopColorB>128</TopColorB>" +
+                "<BottomColor>White</BottomColor><BottomColorR>255</BottomColorR><BottomColorG>255</BottomColorG>" +
+                "<BottomColorB>255</BottomColorB></Configuration>";
         }
     }
 }
