@@ -1,4 +1,3 @@
-using System.Windows.Forms;
 using Xunit;
 
 namespace BreakMyBricks.Tests
@@ -8,11 +7,8 @@ namespace BreakMyBricks.Tests
         [Fact]
         public void MainWindowReadsTheSettingsAndLaysOutLevelOne()
         {
-            using (frmMain form = new frmMain())
+            using (frmMain form = Game.Show())
             {
-                form.Show();
-                Application.DoEvents();
-
                 Assert.Equal(ScreenResolution.R240x320, form.CurrentScreenResolution);
                 Assert.Equal(128, BaseClass.MyConfig.TopBlue);
                 Assert.Equal("LightSkyBlue", BaseClass.MyConfig.BottomColor);
