@@ -74,7 +74,7 @@ namespace BreakMyBricks
 			Font fontLargeBold = new Font("Garamond", 18, FontStyle.Regular);
 			Font fontMedBold = new Font("Garamond", 12, FontStyle.Regular);
 			Font fontMediumText = new Font("Garamond", 12, FontStyle.Bold);
-			Font fontSmallText = new Font("Tahoma,", 9, FontStyle.Regular);
+			Font fontSmallText = new Font("Tahoma", 9, FontStyle.Regular);
 
 			// A resolution without a case gets only the gradient: no text, and the picture stays
 			// where the designer put it.
@@ -184,6 +184,10 @@ namespace BreakMyBricks
 					picLorlatia.Left = Screen.PrimaryScreen.WorkingArea.Width - picLorlatia.Width;
 					break;
 			}
+			fontLargeBold.Dispose();
+			fontMedBold.Dispose();
+			fontMediumText.Dispose();
+			fontSmallText.Dispose();
 		}
 
 		protected override void Dispose( bool disposing )

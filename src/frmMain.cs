@@ -231,6 +231,7 @@ namespace BreakMyBricks
             bitmap = new Bitmap(ClientSize.Width, ClientSize.Height);
             Graphics g = Graphics.FromImage(bitmap);
             GradientFill.Fill(g, ClientRectangle, TopColor, BottomColor, GradientFill.FillDirection.TopToBottom);
+            g.Dispose();
             myBackBufferGraphics.DrawImage(bitmap, 0, 0);
 
             // A dialog opened during a game step can repaint the form before the step is done (Mono
@@ -521,6 +522,7 @@ namespace BreakMyBricks
                 PaddleWidth,
                 PaddlePicture.Height),
                 0, 0, PaddleWidth, PaddlePicture.Height, GraphicsUnit.Pixel, attribs);
+            attribs.Dispose();
         }
         /// <summary>
         /// Paint the ball
@@ -609,6 +611,7 @@ namespace BreakMyBricks
                 // so this draws the whole image 1:1.
                 myBackBufferGraphics.DrawImage(myBall.BallPicture, new Rectangle((int)myBall.Position.X, (int)myBall.Position.Y, myBall.Radius, myBall.Radius), 0, 0, myBall.Radius, myBall.Radius, GraphicsUnit.Pixel, attribs);
             }
+            attribs.Dispose();
         }
 
         /// <summary>
@@ -619,6 +622,9 @@ namespace BreakMyBricks
         {
             // Super bricks are green, unbreakable bricks are red, and breakable bricks use the
             // picture. Each visible brick gets a 2-pixel black border.
+            SolidBrush greenBrush = new SolidBrush(Color.Green);
+            SolidBrush redBrush = new SolidBrush(Color.Red);
+            Pen blackPen = new Pen(Color.Black, 2);
             for (int i = 0; i < BrickRows; i++)
             {
                 for (int j = 0; j < BrickColumns; j++)
@@ -627,7 +633,7 @@ namespace BreakMyBricks
                     {
                         if (BrickArray[i, j].SuperBrick)
                         {
-                            myBackBufferGraphics.FillRectangle(new SolidBrush(Color.Green), BrickArray[i, j].brickLocation);
+                            myBackBufferGraphics.FillRectangle(greenBrush, BrickArray[i, j].brickLocation);
                         }
                         else
                         {
@@ -639,13 +645,16 @@ namespace BreakMyBricks
                             }
                             else
                             {
-                                myBackBufferGraphics.FillRectangle(new SolidBrush(Color.Red), BrickArray[i, j].brickLocation);
+                                myBackBufferGraphics.FillRectangle(redBrush, BrickArray[i, j].brickLocation);
                             }
                         }
-                        myBackBufferGraphics.DrawRectangle(new Pen(Color.Black, 2), BrickArray[i, j].brickLocation);
+                        myBackBufferGraphics.DrawRectangle(blackPen, BrickArray[i, j].brickLocation);
                     }
                 }
             }
+            greenBrush.Dispose();
+            redBrush.Dispose();
+            blackPen.Dispose();
         }
         #endregion "Self-Paint"
 
@@ -731,8 +740,8 @@ namespace BreakMyBricks
             Stream s4 = mainAssembly.GetManifestResourceStream("BreakMyBricks.Sounds.supperhit.wav");
             sndExplosion = new SoundPlayer(s);
             sndPaddle = new SoundPlayer(s2);
-            sndSupperHit = new SoundPlayer(s3);
-            sndSupperPaddle = new SoundPlayer(s4);
+            sndSupperHit = new SoundPlayer(s4);
+            sndSupperPaddle = new SoundPlayer(s3);
         }
         /// <summary>
         /// This creates the array of bricks and determines which bricks are "vulnerable"
@@ -1014,6 +1023,7 @@ namespace BreakMyBricks
             graphics.DrawImage(i, new Rectangle(0, 0,
                         iNewWidth, iNewHeight),
                         0, 0, i.Width, i.Height, GraphicsUnit.Pixel, new ImageAttributes());
+            graphics.Dispose();
             return bmp;
         }
 
