@@ -28,7 +28,7 @@ namespace BreakMyBricks
         /// one game step. While it is disabled the ball only moves when something else causes a
         /// repaint.
         /// </summary>
-        public System.Windows.Forms.Timer GamePaused;
+        public System.Windows.Forms.Timer GameTimer;
         /// <summary>
         /// Super powers last 15 s. The tick handler switches the timer off again, so it fires once
         /// per activation.
@@ -102,7 +102,7 @@ namespace BreakMyBricks
             this.mnuConfiguration = new System.Windows.Forms.MenuItem();
             this.mnuExit = new System.Windows.Forms.MenuItem();
             this.mnuAbout = new System.Windows.Forms.MenuItem();
-            this.GamePaused = new System.Windows.Forms.Timer();
+            this.GameTimer = new System.Windows.Forms.Timer();
             this.SuperTime = new System.Windows.Forms.Timer();
             this.SuspendLayout();
             // 
@@ -144,10 +144,10 @@ namespace BreakMyBricks
             this.mnuAbout.Text = "About";
             this.mnuAbout.Click += new System.EventHandler(this.mnuAbout_Click);
             // 
-            // GamePaused
+            // GameTimer
             // 
-            this.GamePaused.Interval = 30;
-            this.GamePaused.Tick += new System.EventHandler(this.timer1_Tick);
+            this.GameTimer.Interval = 30;
+            this.GameTimer.Tick += new System.EventHandler(this.GameTimer_Tick);
             // 
             // SuperTime
             // 
@@ -293,7 +293,7 @@ namespace BreakMyBricks
                     // and ends the game after the message is closed.
                     if (FreeGame && Level >= 4)
                     {
-                        GamePaused.Enabled = false;
+                        GameTimer.Enabled = false;
                         if (MessageBox.Show("Game Over for the free version.  If you want more levels, then purchase a copy of Break My Bricks 2 in the Mobile Marketplace @ http://marketplace.windowsphone.com/Default.aspx", "Game Over", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.OK)
                         {
                             GameOver = true;
@@ -968,7 +968,7 @@ namespace BreakMyBricks
             }
         }
 
-        private void timer1_Tick(object sender, EventArgs e)
+        private void GameTimer_Tick(object sender, EventArgs e)
         {
             Invalidate();
         }
@@ -1061,7 +1061,7 @@ namespace BreakMyBricks
             NewGame();
             // NewGame enables the timer, and it is switched off again here. After a rotation, play
             // waits for New Game.
-            GamePaused.Enabled = false;
+            GameTimer.Enabled = false;
             SetBallSpeed();
         }
         /// <summary>
@@ -1116,7 +1116,7 @@ namespace BreakMyBricks
             GameOver = false;
             Balls = MAX_BALLS;
             Score = 0;
-            GamePaused.Enabled = true;
+            GameTimer.Enabled = true;
             Level = 1;
             CreateBrickImage();
             CreateNewBall();
@@ -1418,7 +1418,7 @@ namespace BreakMyBricks
                     // Setting true stops the timer, shows the high-score dialog with the final
                     // score, and then clears it. Setting it true again shows the dialog again.
                     // Setting false has no side effect.
-                    GamePaused.Enabled = false;
+                    GameTimer.Enabled = false;
                     frmHighScores f = new frmHighScores(Score);
                     PocketPCDialog.ShowDialog(f, this);
                     Score = 0;

@@ -28,7 +28,7 @@ namespace BreakMyBricks.Tests
         public static void NewGame(frmMain form)
         {
             ClickMenu(form, "New Game");
-            form.GamePaused.Enabled = false;
+            form.GameTimer.Enabled = false;
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace BreakMyBricks.Tests
                 });
                 Assert.Equal(new[] { "High Scores" }, dialogs);
                 Assert.True(form.GameOver);
-                Assert.False(form.GamePaused.Enabled);
+                Assert.False(form.GameTimer.Enabled);
                 Assert.Equal(0, form.Score);
                 Assert.Equal("Game Over", form.Text);
             }
@@ -192,7 +192,7 @@ namespace BreakMyBricks.Tests
                 form.CurrentOrientation = BaseClass.ScreenOrientationEnums.Landscape;
                 Assert.Equal(1, form.Level);
                 Assert.Equal(0, form.Score);
-                Assert.False(form.GamePaused.Enabled);
+                Assert.False(form.GameTimer.Enabled);
                 Assert.Equal(5, form.BrickArray.GetLength(0));
                 Assert.Equal(6, form.BrickArray.GetLength(1));
                 foreach (Brick b in form.BrickArray) Assert.True(b.isVisible);
