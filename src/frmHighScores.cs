@@ -38,7 +38,7 @@ namespace BreakMyBricks
         private MenuItem menuItem1;
         private ListBox listBox1;
         private Label lblName;
-        private TextBox txtNane;
+        private TextBox txtName;
         private Button btnAdd;
         private MenuItem menuItem2;
         private System.ComponentModel.IContainer components = null;
@@ -65,7 +65,7 @@ namespace BreakMyBricks
 
                 lblName.Visible = true;
                 btnAdd.Visible = true;
-                txtNane.Visible = true;
+                txtName.Visible = true;
             }
         }
         /// <summary>
@@ -94,7 +94,7 @@ namespace BreakMyBricks
                 {
                     if (newScoreInserted == false)
                     {
-                        SavedScoreList.Add(new Scores(txtNane.Text, NewHighScore));
+                        SavedScoreList.Add(new Scores(txtName.Text, NewHighScore));
                         if (SavedScoreList.Count < 5)
                         {
                             SavedScoreList.Add(new Scores(myScoreList[i].Name, myScoreList[i].Score));
@@ -288,8 +288,8 @@ namespace BreakMyBricks
             InsertScore();
 
             ShowHighScores();
-            txtNane.Text = string.Empty;
-            txtNane.Visible = false;
+            txtName.Text = string.Empty;
+            txtName.Visible = false;
             btnAdd.Visible = false;
             lblName.Visible = false;
         }
@@ -397,7 +397,7 @@ namespace BreakMyBricks
             this.menuItem2 = new System.Windows.Forms.MenuItem();
             this.listBox1 = new System.Windows.Forms.ListBox();
             this.lblName = new System.Windows.Forms.Label();
-            this.txtNane = new System.Windows.Forms.TextBox();
+            this.txtName = new System.Windows.Forms.TextBox();
             this.btnAdd = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
@@ -434,13 +434,13 @@ namespace BreakMyBricks
             this.lblName.Text = "Enter Your Name:";
             this.lblName.Visible = false;
             // 
-            // txtNane
+            // txtName
             // 
-            this.txtNane.Location = new System.Drawing.Point(13, 162);
-            this.txtNane.Name = "txtNane";
-            this.txtNane.Size = new System.Drawing.Size(124, 25);
-            this.txtNane.TabIndex = 5;
-            this.txtNane.Visible = false;
+            this.txtName.Location = new System.Drawing.Point(13, 162);
+            this.txtName.Name = "txtName";
+            this.txtName.Size = new System.Drawing.Size(124, 25);
+            this.txtName.TabIndex = 5;
+            this.txtName.Visible = false;
             // 
             // btnAdd
             // 
@@ -461,7 +461,7 @@ namespace BreakMyBricks
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.ControlBox = false;
             this.Controls.Add(this.btnAdd);
-            this.Controls.Add(this.txtNane);
+            this.Controls.Add(this.txtName);
             this.Controls.Add(this.lblName);
             this.Controls.Add(this.listBox1);
             this.Menu = this.mainMenu1;

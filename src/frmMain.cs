@@ -46,8 +46,8 @@ namespace BreakMyBricks
         int _brickColumns;
         System.Media.SoundPlayer sndExplosion;
         System.Media.SoundPlayer sndPaddle;
-        System.Media.SoundPlayer sndSupperPaddle;
-        System.Media.SoundPlayer sndSupperHit;
+        System.Media.SoundPlayer sndSuperPaddle;
+        System.Media.SoundPlayer sndSuperHit;
         Bitmap bitmap;
         const int MAX_LEVEL = 5;
         const int MAX_BALLS = 3;
@@ -428,12 +428,12 @@ namespace BreakMyBricks
                     if (MyConfig.Sound && PlaySuperPaddle)
                     {
                         Score += 50;
-                        sndSupperPaddle.Play();
+                        sndSuperPaddle.Play();
 
                         this.PlaySuperPaddle = false;
                         // A background thread reopens the guard after 4 s. PlaySuperPaddle is
                         // therefore written from a thread other than the UI thread.
-                        System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(KeepSuperPaddFromPlaying));
+                        System.Threading.Thread t = new System.Threading.Thread(new System.Threading.ThreadStart(KeepSuperPaddleFromPlaying));
                         t.Start();
                     }
                     if (MyConfig.Vibrate) vibrateMe();
@@ -459,7 +459,7 @@ namespace BreakMyBricks
                             Score += 20;
                             if (MyConfig.Sound)
                             {
-                                sndSupperHit.Play();
+                                sndSuperHit.Play();
                             }
                         }
                         if (MyConfig.Vibrate)
@@ -490,7 +490,7 @@ namespace BreakMyBricks
             return false;
         }
 
-        private void KeepSuperPaddFromPlaying()
+        private void KeepSuperPaddleFromPlaying()
         {
             // The guard period is 4000 ms from the moment the sound starts.
             System.Threading.Thread.Sleep(4000);
@@ -705,7 +705,7 @@ namespace BreakMyBricks
             SetBallSpeed();
 
             // Paddle is created here.
-            SetPaddeImage();
+            SetPaddleImage();
             // The sound players are null until this runs.
             LoadSounds();
         }
@@ -740,8 +740,8 @@ namespace BreakMyBricks
             Stream s4 = mainAssembly.GetManifestResourceStream("BreakMyBricks.Sounds.supperhit.wav");
             sndExplosion = new SoundPlayer(s);
             sndPaddle = new SoundPlayer(s2);
-            sndSupperHit = new SoundPlayer(s4);
-            sndSupperPaddle = new SoundPlayer(s3);
+            sndSuperHit = new SoundPlayer(s4);
+            sndSuperPaddle = new SoundPlayer(s3);
         }
         /// <summary>
         /// This creates the array of bricks and determines which bricks are "vulnerable"
@@ -976,7 +976,7 @@ namespace BreakMyBricks
         /// <summary>
         /// This creates the paddle image. (Also, resize the image)
         /// </summary>
-        private void SetPaddeImage()
+        private void SetPaddleImage()
         {
             Assembly mainAssembly = this.GetType().Assembly;
             ResourceManager rm = new ResourceManager("BreakMyBricks.Properties.Resources", mainAssembly);
@@ -1121,7 +1121,7 @@ namespace BreakMyBricks
             CreateBrickImage();
             CreateNewBall();
             loadBricks();
-            SetPaddeImage();
+            SetPaddleImage();
             this.Text = string.Format("Score: {0} - Balls: {1}", Score.ToString(), Balls.ToString());
         }
         /// <summary>
@@ -1370,7 +1370,7 @@ namespace BreakMyBricks
             set { this._currentScreenResolution = value; }
         }
         /// <summary>
-        /// If the user plays the game, we will play the supper paddle as it is "hit".
+        /// If the user plays the game, we will play the super paddle as it is "hit".
         /// Each time that it is played, we wait 4 seconds before we want to play it again.
         /// Without this logic, it is played over and over and sound like a chain gun.
         /// </summary>

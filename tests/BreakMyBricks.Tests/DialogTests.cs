@@ -22,17 +22,17 @@ namespace BreakMyBricks.Tests
 
         static bool EntryShown(Form f)
         {
-            return f.Controls["lblName"].Visible && f.Controls["txtNane"].Visible && f.Controls["btnAdd"].Visible;
+            return f.Controls["lblName"].Visible && f.Controls["txtName"].Visible && f.Controls["btnAdd"].Visible;
         }
 
         static bool EntryHidden(Form f)
         {
-            return !f.Controls["lblName"].Visible && !f.Controls["txtNane"].Visible && !f.Controls["btnAdd"].Visible;
+            return !f.Controls["lblName"].Visible && !f.Controls["txtName"].Visible && !f.Controls["btnAdd"].Visible;
         }
 
         static void AddName(Form f, string name)
         {
-            f.Controls["txtNane"].Text = name;
+            f.Controls["txtName"].Text = name;
             ((Button)f.Controls["btnAdd"]).PerformClick();
         }
 
