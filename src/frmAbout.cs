@@ -69,11 +69,9 @@ namespace BreakMyBricks
 			buffer.Dispose();
 			bitmap.Dispose();
 
-			// Despite their names, fontLargeBold and fontMedBold are regular style. Only
-			// fontMediumText is bold.
-			Font fontLargeBold = new Font("Garamond", 18, FontStyle.Regular);
-			Font fontMedBold = new Font("Garamond", 12, FontStyle.Regular);
-			Font fontMediumText = new Font("Garamond", 12, FontStyle.Bold);
+			Font fontLargeText = new Font("Garamond", 18, FontStyle.Regular);
+			Font fontMediumText = new Font("Garamond", 12, FontStyle.Regular);
+			Font fontMediumBold = new Font("Garamond", 12, FontStyle.Bold);
 			Font fontSmallText = new Font("Tahoma", 9, FontStyle.Regular);
 
 			// A resolution without a case gets only the gradient: no text, and the picture stays
@@ -81,8 +79,8 @@ namespace BreakMyBricks
 			switch (Utilities.GetCurrentScreenSize())
 			{
 				case ScreenResolution.R240x240:
-					e.Graphics.DrawString(AppName, fontMedBold, new SolidBrush(Color.White), 2, 0);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 35);
+					e.Graphics.DrawString(AppName, fontMediumText, new SolidBrush(Color.White), 2, 0);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 35);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 60);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 90);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 120);
@@ -101,8 +99,8 @@ namespace BreakMyBricks
 
 					break;
 				case ScreenResolution.R400x240:
-					e.Graphics.DrawString(AppName, fontLargeBold, new SolidBrush(Color.White), 2, 0);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 35);
+					e.Graphics.DrawString(AppName, fontLargeText, new SolidBrush(Color.White), 2, 0);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 35);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 60);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 90);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 120);
@@ -117,8 +115,8 @@ namespace BreakMyBricks
 				// 320x320 cases draw it below.
 				case ScreenResolution.R240x320:
 				case ScreenResolution.R240x400:
-					e.Graphics.DrawString(AppName, fontMedBold, new SolidBrush(Color.White), 2, 5);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 65);
+					e.Graphics.DrawString(AppName, fontMediumText, new SolidBrush(Color.White), 2, 5);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 65);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 90);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 105);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 125);
@@ -128,8 +126,8 @@ namespace BreakMyBricks
 					break;
 
 				case ScreenResolution.R320x240:
-					e.Graphics.DrawString(AppName, fontLargeBold, new SolidBrush(Color.White), 2, 5);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 60);
+					e.Graphics.DrawString(AppName, fontLargeText, new SolidBrush(Color.White), 2, 5);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 60);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 90);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 105);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 125);
@@ -139,8 +137,8 @@ namespace BreakMyBricks
 					break;
 
 				case ScreenResolution.R320x320:
-					e.Graphics.DrawString(AppName, fontMedBold, new SolidBrush(Color.White), 2, 0);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 35);
+					e.Graphics.DrawString(AppName, fontMediumText, new SolidBrush(Color.White), 2, 0);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 35);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 60);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 85);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 120);
@@ -150,8 +148,8 @@ namespace BreakMyBricks
 
 					break;
 				case ScreenResolution.R480x480:
-					e.Graphics.DrawString(AppName, fontMedBold, new SolidBrush(Color.White), 2, 10);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 130);
+					e.Graphics.DrawString(AppName, fontMediumText, new SolidBrush(Color.White), 2, 10);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 130);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 180);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 210);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 250);
@@ -162,8 +160,8 @@ namespace BreakMyBricks
 					break;
 				case ScreenResolution.R640x480:
 				case ScreenResolution.R800x480:
-					e.Graphics.DrawString(AppName, fontLargeBold, new SolidBrush(Color.White), 2, 10);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 125);
+					e.Graphics.DrawString(AppName, fontLargeText, new SolidBrush(Color.White), 2, 10);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 125);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 180);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 210);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 250);
@@ -174,8 +172,8 @@ namespace BreakMyBricks
 					break;
 				case ScreenResolution.R480x640:
 				case ScreenResolution.R480x800:
-					e.Graphics.DrawString(AppName, fontMedBold, new SolidBrush(Color.White), 2, 10);
-					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumText, new SolidBrush(Color.White), 2, 130);
+					e.Graphics.DrawString(AppName, fontMediumText, new SolidBrush(Color.White), 2, 10);
+					e.Graphics.DrawString("Developed by:  Sam Carter", fontMediumBold, new SolidBrush(Color.White), 2, 130);
 					e.Graphics.DrawString("eMail: sam_carter@mail.example", fontSmallText, new SolidBrush(Color.White), 2, 180);
 					e.Graphics.DrawString(ApplicationVersion, fontSmallText, new SolidBrush(Color.White), 2, 210);
 					e.Graphics.DrawString(WebName, fontSmallText, new SolidBrush(Color.White), 2, 250);
@@ -184,9 +182,9 @@ namespace BreakMyBricks
 					picLorlatia.Left = Screen.PrimaryScreen.WorkingArea.Width - picLorlatia.Width;
 					break;
 			}
-			fontLargeBold.Dispose();
-			fontMedBold.Dispose();
+			fontLargeText.Dispose();
 			fontMediumText.Dispose();
+			fontMediumBold.Dispose();
 			fontSmallText.Dispose();
 		}
 
