@@ -150,11 +150,11 @@ namespace BreakMyBricks
             //load xml file from the application folder
             xDoc.Load(Path.Combine(this.CurrentApplicationPath, configFile));
             //Select the Vibrate node
-            XmlNode dbvibrate = xDoc.SelectSingleNode("Configuration/Vibrate");
+            XmlNode dbOptions = xDoc.SelectSingleNode("Configuration/Vibrate");
 
             //Checking if the read value is containing true then set the value in 
             //our class member else in false
-            if (dbvibrate.InnerText == "1")
+            if (dbOptions.InnerText == "1")
             {
                 // Only the exact text "1" turns vibration on. "true", "0" or anything else means
                 // off.
@@ -166,44 +166,44 @@ namespace BreakMyBricks
             }
             // The // path matches the first element of that name anywhere in the file, so element
             // order in the file does not matter. The value is used as milliseconds by vibrateMe.
-            dbvibrate = xDoc.SelectSingleNode("//VibrateTime");
+            dbOptions = xDoc.SelectSingleNode("//VibrateTime");
 
             //Now convert value to int and assign to class member
-            _myConfig.VibrateTime = Convert.ToInt32(dbvibrate.InnerText.ToString());
+            _myConfig.VibrateTime = Convert.ToInt32(dbOptions.InnerText);
 
 
             //Select nodes and other values and assign to class member accordingly
 
-            dbvibrate = xDoc.SelectSingleNode("//TopColor");
+            dbOptions = xDoc.SelectSingleNode("//TopColor");
             // The colour name is kept apart from the channels. BaseClass.TopColor builds the
             // colour from R, G and B only.
-            _myConfig.TopColor = dbvibrate.InnerText.ToString();
+            _myConfig.TopColor = dbOptions.InnerText;
 
-            dbvibrate = xDoc.SelectSingleNode("//TopColorR");
-            _myConfig.TopRed  = int.Parse(dbvibrate.InnerText.ToString());
+            dbOptions = xDoc.SelectSingleNode("//TopColorR");
+            _myConfig.TopRed  = int.Parse(dbOptions.InnerText);
 
-            dbvibrate = xDoc.SelectSingleNode("//TopColorG");
-            _myConfig.TopGreen  = int.Parse(dbvibrate.InnerText.ToString());
+            dbOptions = xDoc.SelectSingleNode("//TopColorG");
+            _myConfig.TopGreen  = int.Parse(dbOptions.InnerText);
 
-            dbvibrate = xDoc.SelectSingleNode("//TopColorB");
-            _myConfig.TopBlue  = int.Parse(dbvibrate.InnerText.ToString());
+            dbOptions = xDoc.SelectSingleNode("//TopColorB");
+            _myConfig.TopBlue  = int.Parse(dbOptions.InnerText);
 
 
-            dbvibrate = xDoc.SelectSingleNode("//BottomColor");
-            _myConfig.BottomColor = dbvibrate.InnerText.ToString();
+            dbOptions = xDoc.SelectSingleNode("//BottomColor");
+            _myConfig.BottomColor = dbOptions.InnerText;
 
-            dbvibrate = xDoc.SelectSingleNode("//BottomColorR");
-            _myConfig.BottomRed = int.Parse(dbvibrate.InnerText.ToString());
+            dbOptions = xDoc.SelectSingleNode("//BottomColorR");
+            _myConfig.BottomRed = int.Parse(dbOptions.InnerText);
 
-            dbvibrate = xDoc.SelectSingleNode("//BottomColorG");
-            _myConfig.BottomGreen = int.Parse(dbvibrate.InnerText.ToString());
+            dbOptions = xDoc.SelectSingleNode("//BottomColorG");
+            _myConfig.BottomGreen = int.Parse(dbOptions.InnerText);
 
-            dbvibrate = xDoc.SelectSingleNode("//BottomColorB");
-            _myConfig.BottomBlue = int.Parse(dbvibrate.InnerText.ToString());
+            dbOptions = xDoc.SelectSingleNode("//BottomColorB");
+            _myConfig.BottomBlue = int.Parse(dbOptions.InnerText);
 
             // Same rule as Vibrate: only "1" means on.
-            dbvibrate = xDoc.SelectSingleNode("//Sound");
-            if (dbvibrate.InnerText.ToString() == "1")
+            dbOptions = xDoc.SelectSingleNode("//Sound");
+            if (dbOptions.InnerText == "1")
             {
                 _myConfig.Sound = true;
             }
@@ -266,7 +266,7 @@ namespace BreakMyBricks
 
             
             xElement = xDoc.CreateElement("TopColor");
-            xElement.InnerText = config.TopColor.ToString();
+            xElement.InnerText = config.TopColor;
             //AppendChild to add node to document
             xDoc.DocumentElement.AppendChild(xElement);
 
@@ -287,7 +287,7 @@ namespace BreakMyBricks
 
 
             xElement = xDoc.CreateElement("BottomColor");
-            xElement.InnerText = config.BottomColor.ToString();
+            xElement.InnerText = config.BottomColor;
             //AppendChild to add node to document
             xDoc.DocumentElement.AppendChild(xElement);
 

@@ -206,31 +206,31 @@ namespace BreakMyBricks
 
 
             dbOptions = xDoc.SelectSingleNode("//Player2Score");
-            wins.P2Score = int.Parse(dbOptions.InnerText.ToString());
+            wins.P2Score = int.Parse(dbOptions.InnerText);
             dbOptions = xDoc.SelectSingleNode("//Player3Score");
-            wins.P3Score = int.Parse(dbOptions.InnerText.ToString());
+            wins.P3Score = int.Parse(dbOptions.InnerText);
             dbOptions = xDoc.SelectSingleNode("//Player4Score");
-            wins.P4Score = int.Parse(dbOptions.InnerText.ToString());
+            wins.P4Score = int.Parse(dbOptions.InnerText);
             dbOptions = xDoc.SelectSingleNode("//Player5Score");
-            wins.P5Score = int.Parse(dbOptions.InnerText.ToString());
+            wins.P5Score = int.Parse(dbOptions.InnerText);
 
 
             dbOptions = xDoc.SelectSingleNode("//Player1Name");
-            wins.P1Name=dbOptions.InnerText.ToString();
+            wins.P1Name=dbOptions.InnerText;
             dbOptions = xDoc.SelectSingleNode("//Player2Name");
-            wins.P2Name=dbOptions.InnerText.ToString();
+            wins.P2Name=dbOptions.InnerText;
             dbOptions = xDoc.SelectSingleNode("//Player3Name");
-            wins.P3Name=dbOptions.InnerText.ToString();
+            wins.P3Name=dbOptions.InnerText;
             dbOptions = xDoc.SelectSingleNode("//Player4Name");
-            wins.P4Name=dbOptions.InnerText.ToString();
+            wins.P4Name=dbOptions.InnerText;
             dbOptions = xDoc.SelectSingleNode("//Player5Name");
-            wins.P5Name=dbOptions.InnerText.ToString();
+            wins.P5Name=dbOptions.InnerText;
 
 
 
 
             dbOptions = xDoc.SelectSingleNode("//MinValue");
-            wins.MinValue = int.Parse(dbOptions.InnerText.ToString());
+            wins.MinValue = int.Parse(dbOptions.InnerText);
         }
         /// <summary>
         /// Rereads the file so the list shows what was last saved. Entries are sorted in descending
