@@ -59,7 +59,6 @@ namespace BreakMyBricks
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.Text = "BaseClass";
             this.AutoScroll = true;
-            this.AutoScroll = true;
 
         }
         /// <summary>

@@ -27,7 +27,7 @@ namespace BreakMyBricks
 
                 // The parsed value is unused; any exception from parsing means the text is not a
                 // number, so it returns false.
-                double dubValue = double.Parse(MayBeANum);
+                double.Parse(MayBeANum);
 
                 return true;
             }

@@ -37,7 +37,7 @@ namespace BreakMyBricks
         #region Private Variables
         private System.ComponentModel.IContainer components = null;
         private double _paddlePosition;
-        public float fBallSpeed = (float)10;
+        public float fBallSpeed = 10;
         Ball myBall = new Ball();
         public bool bHorizontal = false;
         public bool bVertical = false;
@@ -952,18 +952,18 @@ namespace BreakMyBricks
             {
                 case ScreenResolution.R480x800:
                 case ScreenResolution.R800x480:
-                    fBallSpeed = (float)20;
+                    fBallSpeed = 20;
                     break;
                 case ScreenResolution.R640x480:
                 case ScreenResolution.R480x640:
                 case ScreenResolution.R480x480:
-                    fBallSpeed = (float)15;
+                    fBallSpeed = 15;
                     break;
                 case ScreenResolution.R240x240:
-                    fBallSpeed = (float)2;
+                    fBallSpeed = 2;
                     break;
                 default:
-                    fBallSpeed = (float)5;
+                    fBallSpeed = 5;
                     break;
             }
         }
